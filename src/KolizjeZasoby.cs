@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public partial class KolizjeZasoby : MonoBehaviour
+{
+    public GameObject BronObracana { get; set; }
+
+    /// <summary>
+    /// The weapon is detached from its parent and handed to physics; the reference is kept in
+    /// ghostDzida beforehand because BronObracana is cleared.
+    /// </summary>
+    public void RzucajDzida()
+    {
+        GameObject ghostDzida = BronObracana;
+        // The parent is captured before detaching, for use by ObracajDzide.
+        Transform oldTransformRodzica = transform.parent.transform;
+        BronObracana.transform.parent = null;
+        BronObracana.GetComponent<Rigidbody>().useGravity = true;
+        BronObracana.GetComponent<RuchDzidy>().fRuch = true;
+        BronObracana = null;
+        transform.parent.transform.Find("ghostDzida").gameObject.SetActive(false);
+        transform.parent.transform.Find("Dzida").gameObject.SetActive(true);
+        ObracajDzide(oldTransformRodzica.gameObject, ghostDzida);
+    }
+}

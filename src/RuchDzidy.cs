@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RuchDzidy : MonoBehaviour
+{
+    /// <summary>
+    /// Set to true by RzucajDzida when the spear is released.
+    /// </summary>
+    public bool fRuch = false;
+}
