@@ -21,4 +21,11 @@ public partial class KolizjeZasoby : MonoBehaviour
         transform.parent.transform.Find("Dzida").gameObject.SetActive(true);
         ObracajDzide(oldTransformRodzica.gameObject, ghostDzida);
     }
+    /// <summary>
+    /// The released spear is turned to face the way its old parent faces.
+    /// </summary>
+    private void ObracajDzide(GameObject rodzic, GameObject dzida)
+    {
+        dzida.transform.eulerAngles = rodzic.transform.eulerAngles;
+    }
 }
