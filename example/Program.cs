@@ -23,3 +23,10 @@ foreach (float ile in new[] { 30f, 100f })
     scena.pasek.ZabierzHP(ile);
     Console.WriteLine($"ZabierzHP({ile}): hp {scena.pasek.hp}, fillAmount {scena.pasek.GetComponent<Image>().fillAmount}");
 }
+GameObject dzida = scena.dzida;
+scena.dzik.eventsObrocDzide();
+Console.WriteLine($"eventsObrocDzide: obrot dzidy {dzida.transform.eulerAngles}");
+scena.bohater.Rzucaj();
+scena.dzik.eventsRzucaj();
+Console.WriteLine($"Rzut: rodzic {dzida.transform.parent?.gameObject.name ?? "brak"}, useGravity {dzida.GetComponent<Rigidbody>().useGravity}, " +
+    $"fRuch {dzida.GetComponent<RuchDzidy>().fRuch}, ghostDzida {scena.ghostDzida.activeSelf}, Dzida {scena.zapasowaDzida.activeSelf}, obrot {dzida.transform.eulerAngles}");

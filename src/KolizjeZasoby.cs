@@ -5,6 +5,14 @@ public partial class KolizjeZasoby : MonoBehaviour
     public GameObject BronObracana { get; set; }
 
     /// <summary>
+    /// The spear held in the hand is the child of the weapon that carries RuchDzidy.
+    /// </summary>
+    void Awake()
+    {
+        BronObracana = GetComponentInChildren<RuchDzidy>().gameObject;
+    }
+
+    /// <summary>
     /// The weapon is detached from its parent and handed to physics; the reference is kept in
     /// ghostDzida beforehand because BronObracana is cleared.
     /// </summary>

@@ -69,4 +69,35 @@ public class Testy
         Assert.Equal(-30f, scena.pasek.hp);
         Assert.Equal(0f, scena.pasek.GetComponent<Image>().fillAmount);
     }
+
+    [Fact]
+    public void RzutZCzekajWypuszczaObroconaDzide()
+    {
+        KolizjeZasoby bron = GameObject.Find("Bron").GetComponent<KolizjeZasoby>();
+        scena.dzik.eventsObrocDzide();
+        Assert.Equal(new Vector3(0f, 0f, 90f), scena.dzida.transform.eulerAngles);
+        scena.bohater.Rzucaj();
+        scena.dzik.eventsRzucaj();
+        Assert.Null(scena.dzida.transform.parent);
+        Assert.True(scena.dzida.GetComponent<Rigidbody>().useGravity);
+        Assert.True(scena.dzida.GetComponent<RuchDzidy>().fRuch);
+        Assert.Null(bron.BronObracana);
+        Assert.False(scena.ghostDzida.activeSelf);
+        Assert.True(scena.zapasowaDzida.activeSelf);
+        Assert.Equal(scena.reka.transform.eulerAngles, scena.dzida.transform.eulerAngles);
+    }
+
+    [Fact]
+    public void PozaCzekajIRzutZdarzeniaNicNieRobia()
+    {
+        scena.dzik.StanAnimacji = STAN.BIEG;
+        scena.bohater.Rzucaj();
+        Assert.Equal(STAN.BIEG, scena.dzik.StanAnimacji);
+        Assert.Equal(0, scena.animator.GetInteger("Rzut"));
+        scena.dzik.eventsObrocDzide();
+        scena.dzik.eventsRzucaj();
+        Assert.Equal(new Vector3(), scena.dzida.transform.eulerAngles);
+        Assert.NotNull(scena.dzida.transform.parent);
+        Assert.False(scena.dzida.GetComponent<RuchDzidy>().fRuch);
+    }
 }

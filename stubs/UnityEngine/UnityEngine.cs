@@ -119,6 +119,14 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
+
+        /// <summary>
+        /// Looks at this object first, then down its children.
+        /// </summary>
+        public T GetComponentInChildren<T>() where T : Component
+        {
+            return GetComponent<T>() ?? transform.children.Select(t => t.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
+        }
     }
 
     public class MonoBehaviour : Component
