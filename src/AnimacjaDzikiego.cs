@@ -143,7 +143,6 @@ public class AnimacjaDzikiego : MonoBehaviour
                 GetComponent<Animator>().SetFloat("Mnoznik predkosci", speed);
                 break;
             }
-            yield return new WaitForSeconds(0.1f);
         }
     }
 } //class

@@ -39,16 +39,18 @@ public class Testy
     public void ZegarDoprowadzaMnoznikDoPredkosciStanu()
     {
         scena.dzik.StanAnimacji = STAN.SPACER;
-        Klatki(110);
+        Klatki(40);
+        Assert.NotEqual(5f, Mnoznik);
+        Klatki(11);
         Assert.Equal(5f, Mnoznik);
         scena.dzik.StanAnimacji = STAN.BIEG;
         Klatki(20);
         float przedZmiana = Mnoznik;
-        Assert.InRange(przedZmiana, 5.5f, 9f);
+        Assert.InRange(przedZmiana, 7.05f, 7.15f);
         scena.dzik.StanAnimacji = STAN.CZOLGANIE;
-        Klatki(2);
-        Assert.True(Mnoznik < przedZmiana);
-        Klatki(110);
+        Klatki(10);
+        Assert.InRange(Mnoznik, przedZmiana - 1.15f, przedZmiana - 1.05f);
+        Klatki(40);
         Assert.Equal(2.5f, Mnoznik);
     }
 
