@@ -19,8 +19,7 @@ public class RuchBohatera : MonoBehaviour
     }
     public void Skok()
     {
-        Vector3 towardTheJumpHei = new Vector3(0f, 1f, 0f);
         // A single instant upward move of wysSkoku, with no vertical velocity kept between frames.
-        kontroler.Move(towardTheJumpHei * wysSkoku);
+        kontroler.Move(Vector3.up * wysSkoku);
     }
 } //class
