@@ -14,11 +14,11 @@ public partial class KolizjeZasoby : MonoBehaviour
 
     /// <summary>
     /// The weapon is detached from its parent and handed to physics; the reference is kept in
-    /// ghostDzida beforehand because BronObracana is cleared.
+    /// rzuconaDzida beforehand because BronObracana is cleared.
     /// </summary>
     public void RzucajDzida()
     {
-        GameObject ghostDzida = BronObracana;
+        GameObject rzuconaDzida = BronObracana;
         // The parent is captured before detaching, for use by ObracajDzide.
         Transform oldTransformRodzica = transform.parent.transform;
         BronObracana.transform.parent = null;
@@ -27,7 +27,7 @@ public partial class KolizjeZasoby : MonoBehaviour
         BronObracana = null;
         transform.parent.transform.Find("ghostDzida").gameObject.SetActive(false);
         transform.parent.transform.Find("Dzida").gameObject.SetActive(true);
-        ObracajDzide(oldTransformRodzica.gameObject, ghostDzida);
+        ObracajDzide(oldTransformRodzica.gameObject, rzuconaDzida);
     }
     /// <summary>
     /// The released spear is turned to face the way its old parent faces.
