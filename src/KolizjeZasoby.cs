@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class KolizjeZasoby : MonoBehaviour
+public class KolizjeZasoby : MonoBehaviour
 {
     public GameObject BronObracana { get; set; }
 
@@ -20,13 +20,13 @@ public partial class KolizjeZasoby : MonoBehaviour
     {
         GameObject rzuconaDzida = BronObracana;
         // The parent is captured before detaching, for use by ObracajDzide.
-        Transform oldTransformRodzica = transform.parent.transform;
+        Transform oldTransformRodzica = transform.parent;
         BronObracana.transform.parent = null;
         BronObracana.GetComponent<Rigidbody>().useGravity = true;
         BronObracana.GetComponent<RuchDzidy>().fRuch = true;
         BronObracana = null;
-        transform.parent.transform.Find("ghostDzida").gameObject.SetActive(false);
-        transform.parent.transform.Find("Dzida").gameObject.SetActive(true);
+        transform.parent.Find("ghostDzida").gameObject.SetActive(false);
+        transform.parent.Find("Dzida").gameObject.SetActive(true);
         ObracajDzide(oldTransformRodzica.gameObject, rzuconaDzida);
     }
     /// <summary>
