@@ -108,9 +108,9 @@ public class AnimacjaDzikiego : MonoBehaviour
     /// Sets the target for "Mnoznik predkosci" and restarts the ramp; stopping the previous
     /// coroutine keeps two ramps from pulling toward different targets.
     /// </summary>
-    public void PrzelaczAnimacje(float _constV)
+    public void PrzelaczAnimacje(float docelowaPredkosc)
     {
-        speed = _constV;
+        speed = docelowaPredkosc;
         if (zmianaAnimacji != null)
         {
             StopCoroutine(zmianaAnimacji);
